@@ -1,0 +1,12 @@
+/// <summary>
+/// In-app purchase IDs.
+/// </summary>
+public class HdoPurchasing
+{
+    public static string IapId_FastHint = "iap_FastHint";
+    public static string IapId_UnlockNoAds = "iap_UnlockNoAds";
+    public static string IapId_Skip = "iap_Skip";
+    public static string IapId_GoldMaster = "iap_GoldMaster";
+    public static string IapId_LikeABoss = "iap_LikeABoss";
+    public static string IapId_PreviewHintPack = "iap_PreviewHintPack";
+}
