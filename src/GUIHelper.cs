@@ -172,6 +172,7 @@ public class GUIHelper
             widthMeter = meterText.preferredWidth;
             heightMeter = meterText.preferredHeight;
         }
+        Object.Destroy(meterGo);
         return counter;
     }
        

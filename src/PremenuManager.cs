@@ -48,6 +48,8 @@ public class PremenuManager : MonoBehaviour
 			if (readyToSkip)
 			{
 				press = true;
+				// Cancels the 5 s auto-advance so the level is not loaded twice.
+				StopAllCoroutines();
 				StartCoroutine(LoadNextScene());
 			}
 		}

@@ -17,6 +17,12 @@ namespace UnityEngine
             GameObject go = target as GameObject ?? ((Component)target).gameObject;
             go.keep = true;
         }
+
+        // Removes the object from its scene.
+        public static void Destroy(Object obj)
+        {
+            Engine.objects.Remove((GameObject)obj);
+        }
     }
 
     public class GameObject : Object

@@ -111,5 +111,6 @@ public class GUIHelperTests : World
         // The stand-in measures each character as half the font size wide.
         Assert.Equal(19, GUIHelper.GetOptimalFontSize("abcdefghij", FontStyle.Normal, 100, 10, 30));
         Assert.Equal(25, GUIHelper.GetOptimalFontSize("abcdefghij", FontStyle.Normal, 100, 25, 30));
+        Assert.Null(GameObject.Find("Temp"));
     }
 }
