@@ -18,7 +18,7 @@ public class GUIHelper
     {
         // Width over height of the image texture, e.g. a 200x100 texture gives 2.0. A zero-height
         // texture gives Infinity or NaN.
-        return ((float)image.mainTexture.width / (float)image.mainTexture.height);
+        return (float)image.mainTexture.width / image.mainTexture.height;
     }
 
     /// <summary>
@@ -158,7 +158,6 @@ public class GUIHelper
         meterText.fontSize = counter;
         
         float widthMeter = meterText.preferredWidth;
-        float heightMeter = meterText.preferredHeight;
         
         while (true)
         {
@@ -170,7 +169,6 @@ public class GUIHelper
             counter--;
             meterText.fontSize = counter;
             widthMeter = meterText.preferredWidth;
-            heightMeter = meterText.preferredHeight;
         }
         Object.Destroy(meterGo);
         return counter;

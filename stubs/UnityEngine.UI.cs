@@ -20,8 +20,7 @@ namespace UnityEngine.UI
         public FontStyle fontStyle;
         public int fontSize = 14;
 
-        // No glyphs are measured: each character takes half the font size, and a line its size.
+        // No glyphs are measured: each character takes half the font size.
         public float preferredWidth { get { return text.Length * fontSize * 0.5f; } }
-        public float preferredHeight { get { return fontSize; } }
     }
 }
