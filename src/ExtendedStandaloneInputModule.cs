@@ -14,7 +14,6 @@ public class ExtendedStandaloneInputModule : StandaloneInputModule
 
     public static PointerEventData GetPointerEventData()
     {
-        // -1 is the mouse pointer.
-        return Instance.GetLastPointerEventData(-1);
+        return Instance.GetLastPointerEventData(kMouseLeftId);
     }
 }

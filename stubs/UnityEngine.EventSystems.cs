@@ -11,12 +11,12 @@ namespace UnityEngine.EventSystems
 
     public class StandaloneInputModule : MonoBehaviour
     {
+        public const int kMouseLeftId = -1;
         public PointerEventData mousePointer = new PointerEventData();
 
         protected PointerEventData GetLastPointerEventData(int id)
         {
-            // -1 is the mouse pointer.
-            return id == -1 ? mousePointer : null;
+            return id == kMouseLeftId ? mousePointer : null;
         }
     }
 
